@@ -52,3 +52,5 @@ public class ButtonAD : MonoBehaviour
     }
 
 }
+
+public enum ClickType { Null, T1, T2, T3, T4, T5, T6, T7, T8, T9 }

@@ -68,3 +68,5 @@ public class LifeShowAD : MonoBehaviour
     }
 
 }
+
+public enum LifeType { AWAKE, ONENABLE, START, UPDATE, ONDISABLE, ONDESTROY }

@@ -13,7 +13,6 @@ public class ShakeOnTrigger : MonoBehaviour
         _shakeInstance = CameraShaker.Instance.StartShake(2, 15, 2);
         // Silenced at once so nothing shakes until a Player enters.
         _shakeInstance.StartFadeOut(0);
-        _shakeInstance.DeleteOnInactive = true;
     }
 
     /// <summary>
