@@ -6,7 +6,7 @@ using UnityEngine.UI;
 
 public static class Program
 {
-    // Each half-second frame: the camera's distance from rest, the tips shown, the scene.
+    // Per half-second frame: the camera's distance from rest, the tips shown, the scene.
     public static readonly List<(double shake, string tips, string scene)> Frames = new();
 
     public static void Main()

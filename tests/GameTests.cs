@@ -12,6 +12,7 @@ public class GameTests
     static GameTests() => Main();
 
     static (double shake, string tips, string scene) At(double seconds) => Frames[(int)(seconds * 2) - 1];
+    static double[] Shakes(params double[] seconds) => [.. seconds.Select(s => At(s).shake)];
     static int Asked(ADSort sort, int index) => SDKManager.Instance.Requests.Count(r => r == (sort, index));
 
     [Fact]
@@ -38,13 +39,13 @@ public class GameTests
     }
 
     [Fact]
-    public void ShakeOnKeyPressHitsFullThenFadesOut() => Equal([2, 1, 0], new[] { At(1), At(1.5), At(2) }.Select(f => f.shake));
+    public void ShakeOnKeyPressHitsFullThenFadesOut() => Equal([2, 1, 0], Shakes(1, 1.5, 2));
 
     [Fact]
-    public void ShakeOnTriggerShakesOnlyWhileAPlayerIsInside() => Equal([0, 2, 0], new[] { At(3), At(4), At(7) }.Select(f => f.shake));
+    public void ShakeOnTriggerShakesOnlyWhileAPlayerIsInside() => Equal([0, 2, 0], Shakes(3, 4, 7));
 
     [Fact]
-    public void ShakeByDistanceShakesHalfAtHalfTheDistance() => Equal([0, 1, 2], new[] { At(7.5), At(8), At(9) }.Select(f => f.shake));
+    public void ShakeByDistanceShakesHalfAtHalfTheDistance() => Equal([0, 1, 2], Shakes(7.5, 8, 9));
 
     [Fact]
     public void TIPShowsEachMessageNewestLastForASecondAndAHalf() => Equal(["a,b", "a,b", ""], new[] { At(0.5), At(1.5), At(2) }.Select(f => f.tips));
